@@ -23,11 +23,29 @@ sealed class Session
     }
 
     // Waits until the module has printed the line (after the first `after` lines), and gives its place.
-    public int WaitFor(string line, int after = 0, int seconds = 6)
+    public int WaitFor(string line, int after = 0, int seconds = 6) => WaitFor(printed => printed == line, line, after, seconds);
+
+    // Waits until the module (with DEBUG 1) has traced sending the command, at once or from its queue.
+    public int WaitSent(string command, int after = 0) => WaitFor(
+        printed => printed == $"Trace: Command sent : {command}\\r\\n\\r\\n" || printed.StartsWith($"Trace: Command {command}\\r\\n From memory"),
+        "sent " + command, after, 6);
+
+    public int WaitFor(Predicate<string> match, string what, int after = 0, int seconds = 6)
     {
         var end = DateTime.UtcNow.AddSeconds(seconds);
         for (int at; DateTime.UtcNow < end; Thread.Sleep(20))
-            if ((at = Array.IndexOf(Printed, line, after)) >= 0) return at;
-        throw new Xunit.Sdk.XunitException($"not printed: {line}\n{string.Join("\n", Printed)}");
+            if ((at = Array.FindIndex(Printed, after, match)) >= 0) return at;
+        throw new Xunit.Sdk.XunitException($"not printed: {what}\n{string.Join("\n", Printed)}");
     }
+
+    // The SOLRENIX module over IP to the address, with DEBUG on, enabled.
+    public static Session Solrenix(string address)
+    {
+        var session = new Session("SOLRENIX", "COMMMODE=IP", "IP=" + address);
+        session.Drive("DEBUG 1", "MODULE_ENABLE 1");
+        return session;
+    }
+
+    // Connected, scalers read and the status after them answered: the module is quiet.
+    public void WaitReady() => WaitFor("FIRMV = 1.4");
 }

@@ -564,7 +564,7 @@ namespace UserModule_SOLRENIX
                                 else 
                                     {
                                     __context__.SourceCodeLine = 399;
-                                    if ( Functions.TestForTrue  ( Functions.Find( "SCALER 0" , MCOMMAND )  ) ) 
+                                    if ( Functions.TestForTrue  ( Functions.Find( "SCALER 0 " , MCOMMAND )  ) ) 
                                         {
                                         __context__.SourceCodeLine = 401;
                                         DISPLAYSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( MCOMMAND ,  (int) ( 10 ) ,  (int) ( 1 ) ) ) ) ; 
@@ -573,7 +573,7 @@ namespace UserModule_SOLRENIX
                                     else 
                                         {
                                         __context__.SourceCodeLine = 403;
-                                        if ( Functions.TestForTrue  ( Functions.Find( "SCALER 1" , MCOMMAND )  ) ) 
+                                        if ( Functions.TestForTrue  ( Functions.Find( "SCALER 1 " , MCOMMAND )  ) ) 
                                             {
                                             __context__.SourceCodeLine = 405;
                                             SHARESCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( MCOMMAND ,  (int) ( 10 ) ,  (int) ( 1 ) ) ) ) ; 
@@ -582,7 +582,7 @@ namespace UserModule_SOLRENIX
                                         else 
                                             {
                                             __context__.SourceCodeLine = 407;
-                                            if ( Functions.TestForTrue  ( Functions.Find( "SCALER 2" , MCOMMAND )  ) ) 
+                                            if ( Functions.TestForTrue  ( Functions.Find( "SCALER 2 " , MCOMMAND )  ) ) 
                                                 {
                                                 __context__.SourceCodeLine = 409;
                                                 LAPTOPSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( MCOMMAND ,  (int) ( 10 ) ,  (int) ( 1 ) ) ) ) ; 
