@@ -32,6 +32,14 @@ public class Host
             if (Signal(name) is StringParameter signal) signal.UpdateValue(value);
             else print($"No parameter {name}");
         }
+        // In Serial mode TX$ and RX$ are wired to the switcher stand-in, as to the switcher's serial port:
+        // its answers come into RX$ after the handler that wrote TX$ has ended.
+        if (Signal("COMMMODE") is StringParameter mode && mode == "Serial")
+        {
+            var switcher = new Device.Switcher();
+            var (tx, rx) = (Signal("TX__DOLLAR__"), (BufferInput)Signal("RX__DOLLAR__"));
+            Module.OutputChanged += (signal, value) => { if (signal == tx) rx.Set(switcher.Answer(value)); };
+        }
         Module.FunctionMain(null);
     }
 

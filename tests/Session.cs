@@ -48,4 +48,13 @@ sealed class Session
 
     // Connected, scalers read and the status after them answered: the module is quiet.
     public void WaitReady() => WaitFor("FIRMV = 1.4");
+
+    // The SOLRENIX module, ready, with a switcher stand-in at the address.
+    public static Session Ready(string address)
+    {
+        Device.Switcher.Listen(System.Net.IPAddress.Parse(address));
+        var session = Solrenix(address);
+        session.WaitReady();
+        return session;
+    }
 }

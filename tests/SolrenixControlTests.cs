@@ -1,21 +1,10 @@
-using System.Net;
-using Device;
-
 // SOLRENIX routing and switching over Telnet against the switcher stand-in.
 public class SolrenixControlTests
 {
-    static Session Ready(string address)
-    {
-        Switcher.Listen(IPAddress.Parse(address));
-        var session = Session.Solrenix(address);
-        session.WaitReady();
-        return session;
-    }
-
     [Fact]
     public void RoutingCommandsAreSentAndTheFeedbackFollowsTheStatusAfterTheirAck()
     {
-        var session = Ready("127.0.0.14");
+        var session = Session.Ready("127.0.0.14");
         Assert.Contains("HOSTMETTING_FB = RoomPC", session.Printed);
         var start = session.Printed.Length;
         session.Drive("HOSTMETTING 1");
@@ -37,7 +26,7 @@ public class SolrenixControlTests
     [Fact]
     public void SwitchModesAndPrioritiesAreSentOnlyInOperationModeTwo()
     {
-        var session = Ready("127.0.0.15");
+        var session = Session.Ready("127.0.0.15");
         session.Drive("USBSWITCHMODE 1", "LAPTOPPRIORITY 2");
         Assert.Equal(2, session.Printed.Count(line => line == "Trace: Not supported in current Operation Mode"));
         Assert.DoesNotContain(session.Printed, line => line.Contains("USBHOSTSWMODE 1") || line.Contains("PRIORLAPTOPSRC 2"));
@@ -53,7 +42,7 @@ public class SolrenixControlTests
     [Fact]
     public void HostMeetingPriorityFeedbackIsSetOnTheAck()
     {
-        var session = Ready("127.0.0.16");
+        var session = Session.Ready("127.0.0.16");
         session.Drive("HOSTMEETINGPRIORITY 2");
         session.WaitFor("HOSTMEETINGPRIORITY_FB = 2", session.WaitSent("PRIORHOSTMEETING 2"));
     }
@@ -61,7 +50,7 @@ public class SolrenixControlTests
     [Fact]
     public void ScalerPushesToggleTheirScalerAndTheAckSetsTheFeedback()
     {
-        var session = Ready("127.0.0.17");
+        var session = Session.Ready("127.0.0.17");
         session.Drive("DISPLAYSCALER 1", "SHARESCALER 1", "LAPTOPSCALER 1");
         session.WaitFor("DISPLAYSCALER_FB = 0", session.WaitSent("SCALER 0 0"));
         session.WaitFor("SHARESCALER_FB = 0", session.WaitSent("SCALER 1 0"));

@@ -1,22 +1,12 @@
 using System.Diagnostics;
-using System.Net;
-using Device;
 
 // SOLRENIX CEC, USB device power and maintenance over Telnet against the switcher stand-in.
 public class SolrenixDeviceTests
 {
-    static Session Ready(string address)
-    {
-        Switcher.Listen(IPAddress.Parse(address));
-        var session = Session.Solrenix(address);
-        session.WaitReady();
-        return session;
-    }
-
     [Fact]
     public void CecPowerIsSentAndCecSettingsToggle()
     {
-        var session = Ready("127.0.0.18");
+        var session = Session.Ready("127.0.0.18");
         session.Drive("DISPLAYCECPOWERON 1", "DISPLAYCECPOWEROFF 1");
         session.WaitSent("CECPOWER 0", session.WaitSent("CECPOWER 1"));
         session.Drive("CECPASSTHOUGH 1");
@@ -30,7 +20,7 @@ public class SolrenixDeviceTests
     [Fact]
     public void UsbDevicePowerIsSentPerHost()
     {
-        var session = Ready("127.0.0.19");
+        var session = Session.Ready("127.0.0.19");
         session.Drive("USBDEVICEPOWER_ROOMPC 0", "USBDEVICEPOWER_LUSBC 0", "USBDEVICEPOWER_LHDMI 0", "USBDEVICEPOWER_NOHOST 0");
         session.WaitSent("USBDEVEN 0 0");
         session.WaitSent("USBDEVEN 1 0");
@@ -43,7 +33,7 @@ public class SolrenixDeviceTests
     [Fact]
     public void MaintenanceCommandsAreSentAndFactoryDefaultReenablesTelnetAndReadsTheStatus()
     {
-        var session = Ready("127.0.0.20");
+        var session = Session.Ready("127.0.0.20");
         session.Drive("REBOOT 1");
         session.WaitFor("Trace: Please Wait unit is rebooting", session.WaitSent("REBOOT"));
         session.Drive("VERSION 1", "HOST_BUTTON 1");

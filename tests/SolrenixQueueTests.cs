@@ -7,9 +7,7 @@ public class SolrenixQueueTests
     [Fact]
     public void CommandsGivenWhileOneAwaitsItsReplyAreSentInOrderAfterItAndANackLetsTheNextGo()
     {
-        Switcher.Listen(IPAddress.Parse("127.0.0.21"));
-        var session = Session.Solrenix("127.0.0.21");
-        session.WaitReady();
+        var session = Session.Ready("127.0.0.21");
         var start = session.Printed.Length;
         foreach (var line in new[] { "DISPLAYSOURCE 1", "SHARESOURCE 2", "LAPTOPSOURCE 3" }) session.Host.Drive(line);
         var at = session.WaitFor("Trace: Command sent : DISPLAYSRC 1\\r\\n\\r\\n", start);
