@@ -65,8 +65,8 @@ public class Host
         var parts = Regex.Match(name, @"^(\w+)(?:\[(\d+)\])?$");
         var signal = Module.GetType().GetField(parts.Groups[1].Value, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(Module);
         if (!parts.Groups[2].Success) return signal;
-        var index = int.Parse(parts.Groups[2].Value);
-        return signal is InOutArray<StringParameter> array && index > 0 && index <= 255 ? array[index] : null;
+        try { return signal is InOutArray<StringParameter> array ? array[long.Parse(parts.Groups[2].Value)] : null; }
+        catch (Exception e) when (e is IndexOutOfRangeException or OverflowException) { return null; }
     }
 
     static (string, string) Split(string text, char separator)
