@@ -1,5 +1,5 @@
 // The host's part, as a SIMPL Windows program on the control processor plays it: it creates a module,
-// sets its parameters, runs its FunctionMain, drives its inputs and prints its outputs, traces and errors.
+// initialises it, sets its parameters, runs its FunctionMain, drives its inputs and prints its outputs, traces and errors.
 // Signals are named as the module names them.
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -20,6 +20,7 @@ public class Host
             _ => throw new ArgumentException($"No module {module}: ANALOGUETOSTRING or SOLRENIX"),
         };
         Module.LogosSplusInitialize();
+        Module.LogosSimplSharpInitialize();
         var outputs = Module.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
             .Where(field => field.GetValue(Module) is AnalogOutput or StringOutput)
             .ToDictionary(field => field.GetValue(Module), field => field.Name);

@@ -28,7 +28,7 @@ public class SolrenixConnectionTests
         var session = Session.Solrenix("127.0.0.12");
         session.WaitFor("TELNETSOCKETSTATUS_FB = 3");
         Switcher.Listen(IPAddress.Parse("127.0.0.12"));
-        session.WaitFor("TELNETSOCKETSTATUS_FB = 2", seconds: 5);
+        session.WaitFor("TELNETSOCKETSTATUS_FB = 2");
     }
 
     [Fact]

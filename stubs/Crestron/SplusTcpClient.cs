@@ -48,7 +48,7 @@ namespace Crestron.Logos.SplusObjects
                 client = connecting;
             }
             Change(connecting, 1, false);
-            Task.Run(() => Receive(connecting, address, port));
+            new Thread(() => Receive(connecting, address, port)) { IsBackground = true }.Start();
             return 0;
         }
 

@@ -95,7 +95,7 @@ public class Switcher
             {
                 var client = await listener.AcceptTcpClientAsync();
                 power.Token.Register(client.Close);
-                _ = Task.Run(() => switcher.Serve(client));
+                new Thread(() => switcher.Serve(client)) { IsBackground = true }.Start();
             }
         });
         return power;
