@@ -23,16 +23,16 @@ sealed class Session
     }
 
     // Waits until the module has printed the line (after the first `after` lines), and gives its place.
-    public int WaitFor(string line, int after = 0, int seconds = 10) => WaitFor(printed => printed == line, line, after, seconds);
+    public int WaitFor(string line, int after = 0) => WaitFor(printed => printed == line, line, after);
 
     // Waits until the module (with DEBUG 1) has traced sending the command, at once or from its queue.
     public int WaitSent(string command, int after = 0) => WaitFor(
         printed => printed == $"Trace: Command sent : {command}\\r\\n\\r\\n" || printed.StartsWith($"Trace: Command {command}\\r\\n From memory"),
         "sent " + command, after);
 
-    public int WaitFor(Predicate<string> match, string what, int after = 0, int seconds = 10)
+    public int WaitFor(Predicate<string> match, string what, int after = 0)
     {
-        var end = DateTime.UtcNow.AddSeconds(seconds);
+        var end = DateTime.UtcNow.AddSeconds(10);
         for (int at; DateTime.UtcNow < end; Thread.Sleep(20))
             if ((at = Array.FindIndex(Printed, after, match)) >= 0) return at;
         throw new Xunit.Sdk.XunitException($"not printed: {what}\n{string.Join("\n", Printed)}");
