@@ -9,11 +9,10 @@ public class AnalogueToStringTests
     }
 
     [Fact]
-    public void ValuePastTheLastParameterIsReportedAndTheModuleGoesOn()
+    public void ValuePastTheLastParameterLeavesTheOutputAndTheModuleGoesOn()
     {
         var session = new Session("ANALOGUETOSTRING", "STRINGVALUE[255]=Last");
         session.Drive("INPUTVALUE 255", "INPUTVALUE 254");
-        Assert.StartsWith("Error: UserModuleClass_ANALOGUETOSTRING line 27:", session.Printed[0]);
-        Assert.Equal(["STRINGEQUATE = Last"], session.Printed[1..]);
+        Assert.Equal(["STRINGEQUATE = Last"], session.Printed);
     }
 }

@@ -12,9 +12,13 @@ public class SolrenixDeviceTests
         session.Drive("CECPASSTHOUGH 1");
         session.WaitFor("CECPASSTHOUGH_FB = 0", session.WaitSent("CECPASSTHROUGHEN 0"));
         session.Drive("AUTOHDMICECPOWER 1");
-        session.WaitFor("AUTOHDMICECPOWER_FB = 0");
-        session.Drive("AUTOHDMICECPOWER 0");
-        session.WaitFor("AUTOHDMICECPOWER_FB = 1", session.WaitSent("AUTOHDMICECPWR 1"));
+        var off = session.WaitFor("AUTOHDMICECPOWER_FB = 0", session.WaitSent("AUTOHDMICECPWR 0"));
+        // The release sends nothing: the status read after it keeps the setting off.
+        session.Drive("AUTOHDMICECPOWER 0", "STATUS 1");
+        var status = session.WaitSent("STATUS", off);
+        Assert.DoesNotContain(session.Printed[off..status], line => line.Contains("AUTOHDMICECPWR 1"));
+        session.Drive("AUTOHDMICECPOWER 1");
+        session.WaitFor("AUTOHDMICECPOWER_FB = 1", session.WaitSent("AUTOHDMICECPWR 1", status));
     }
 
     [Fact]

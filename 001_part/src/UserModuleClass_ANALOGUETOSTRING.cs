@@ -25,7 +25,7 @@ namespace UserModule_ANALOGUETOSTRING
                 SplusExecutionContext __context__ = SplusThreadStartCode(e);
                 
                 __context__.SourceCodeLine = 25;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( MEM != INPUTVALUE  .UshortValue )))  { 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( MEM != INPUTVALUE  .UshortValue && INPUTVALUE  .UshortValue < 255 )))  { 
                     __context__.SourceCodeLine = 27;
                     STRINGEQUATE  .UpdateValue ( STRINGVALUE [ ( INPUTVALUE  .UshortValue + 1 )]  ) ; 
                     __context__.SourceCodeLine = 28;

@@ -2112,7 +2112,7 @@ namespace UserModule_SOLRENIX
         
     
     
-        object AUTOHDMICECPOWER_OnChange_28 ( Object __EventInfo__ )
+        object AUTOHDMICECPOWER_OnPush_28 ( Object __EventInfo__ )
     
             { 
             SignalEventArgs __args = (SignalEventArgs) __EventInfo__ ;
@@ -2400,7 +2400,7 @@ namespace UserModule_SOLRENIX
         SFIRMVERSION  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 5, this );
         SMAC  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 17, this );
         SIP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
-        SFIRMMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
+        SFIRMMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 5, this );
         SSUBNETMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
         SGATEWAYMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
         SMAJOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
@@ -2677,7 +2677,7 @@ namespace UserModule_SOLRENIX
         DISPLAYCECPOWERON.OnDigitalPush.Add( new InputChangeHandlerWrapper( DISPLAYCECPOWERON_OnPush_25, false ) );
         DISPLAYCECPOWEROFF.OnDigitalPush.Add( new InputChangeHandlerWrapper( DISPLAYCECPOWEROFF_OnPush_26, false ) );
         CECPASSTHOUGH.OnDigitalPush.Add( new InputChangeHandlerWrapper( CECPASSTHOUGH_OnPush_27, false ) );
-        AUTOHDMICECPOWER.OnDigitalChange.Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnChange_28, false ) );
+        AUTOHDMICECPOWER.OnDigitalPush.Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnPush_28, false ) );
         USBDEVICEPOWER_ROOMPC.OnAnalogChange.Add( new InputChangeHandlerWrapper( USBDEVICEPOWER_ROOMPC_OnChange_29, false ) );
         USBDEVICEPOWER_LUSBC.OnAnalogChange.Add( new InputChangeHandlerWrapper( USBDEVICEPOWER_LUSBC_OnChange_30, false ) );
         USBDEVICEPOWER_LHDMI.OnAnalogChange.Add( new InputChangeHandlerWrapper( USBDEVICEPOWER_LHDMI_OnChange_31, false ) );
