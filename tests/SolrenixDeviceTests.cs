@@ -13,7 +13,7 @@ public class SolrenixDeviceTests
         session.WaitFor("CECPASSTHOUGH_FB = 0", session.WaitSent("CECPASSTHROUGHEN 0"));
         session.Drive("AUTOHDMICECPOWER 1");
         var off = session.WaitFor("AUTOHDMICECPOWER_FB = 0", session.WaitSent("AUTOHDMICECPWR 0"));
-        // The release sends nothing: the status read after it keeps the setting off.
+        // The release sends nothing before the status read that follows it.
         session.Drive("AUTOHDMICECPOWER 0", "STATUS 1");
         var status = session.WaitSent("STATUS", off);
         Assert.DoesNotContain(session.Printed[off..status], line => line.Contains("AUTOHDMICECPWR 1"));
