@@ -171,7 +171,7 @@ namespace UserModule_SOLRENIX
         ushort IUSBSSMODE = 0;
         ushort IDISPLAYSRC = 0;
         ushort IUSBHOST = 0;
-        ushort ICECPASSTROUGH = 0;
+        ushort ICECPASSTHROUGH = 0;
         ushort IAUTOHDMICECPOWER = 0;
         ushort ICTRLSCHANGED = 0;
         CrestronString LASTCOMMAND;
@@ -187,7 +187,7 @@ namespace UserModule_SOLRENIX
         CrestronString [] SVIDEOMEM;
         CrestronString SMAJOR;
         CrestronString SMINOR;
-        CrestronString SLINKLENGHT;
+        CrestronString SLINKLENGTH;
         CrestronString [] SQUEUE;
         WaitFunction WTIMEOUT_Callback;
         WaitFunction POLLDELAY_Callback;
@@ -1025,12 +1025,12 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "HDBTCABLEL" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 622;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SLINKLENGHT != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SLINKLENGTH != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 624;
-                                SLINKLENGHT  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SLINKLENGTH  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
                                 __context__.SourceCodeLine = 625;
-                                LINKLENGTH_FB  .UpdateValue ( SLINKLENGHT  ) ; 
+                                LINKLENGTH_FB  .UpdateValue ( SLINKLENGTH  ) ; 
                                 }
                             
                             }
@@ -1262,24 +1262,24 @@ namespace UserModule_SOLRENIX
             SplusExecutionContext __context__ = SplusThreadStartCode(__args);
             
             
-            CrestronString Recieved;
-            Recieved  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 300, this );
+            CrestronString RECEIVED;
+            RECEIVED  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 300, this );
             
             
             __context__.SourceCodeLine = 709;
             while ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.Length( TCPCLIENT.SocketRxBuf ) > 0 )) ) 
                 { 
                 __context__.SourceCodeLine = 711;
-                Recieved  .UpdateValue ( Functions.Gather( "\r\n" , TCPCLIENT.SocketRxBuf )  ) ; 
+                RECEIVED  .UpdateValue ( Functions.Gather( "\r\n" , TCPCLIENT.SocketRxBuf )  ) ; 
                 __context__.SourceCodeLine = 712;
                 if ( Functions.TestForTrue  ( DEBUG  .Value)  ) 
                     {
                     __context__.SourceCodeLine = 712;
-                    Trace ( "Telnet Received= {0}" , Recieved ) ; 
+                    Trace ( "Telnet Received= {0}" , RECEIVED ) ; 
                     }
                 
                 __context__.SourceCodeLine = 713;
-                STATUSPARSER (  __context__ , Recieved ) ; 
+                STATUSPARSER (  __context__ , RECEIVED ) ; 
                 __context__.SourceCodeLine = 709;
                 } 
             
@@ -2405,7 +2405,7 @@ namespace UserModule_SOLRENIX
         SGATEWAYMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
         SMAJOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
         SMINOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
-        SLINKLENGHT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
+        SLINKLENGTH  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
         SVIDEOMEM  = new CrestronString[ 4 ];
         for( uint i = 0; i < 4; i++ )
         {
