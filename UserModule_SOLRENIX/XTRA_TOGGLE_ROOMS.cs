@@ -162,7 +162,7 @@ namespace UserModule_SOLRENIX
         SplusTcpClient TCPCLIENT;
         ushort I = 0;
         ushort START = 0;
-        ushort END = 0;
+        ushort VALUELENGTH = 0;
         ushort ISTATUSREQUEST = 0;
         ushort IREADY = 0;
         ushort INEXTSEND = 0;
@@ -618,29 +618,29 @@ namespace UserModule_SOLRENIX
                         __context__.SourceCodeLine = 426;
                         START = (ushort) ( (Functions.Find( "=" , S ) + 1) ) ; 
                         __context__.SourceCodeLine = 427;
-                        END = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
+                        VALUELENGTH = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
                         __context__.SourceCodeLine = 431;
                         if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.Find( "MAJOR" , S ) == 1 ))  ) 
                             {
                             __context__.SourceCodeLine = 432;
-                            SMAJOR  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                            SMAJOR  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                             }
                         
                         __context__.SourceCodeLine = 433;
                         if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.Find( "MINOR" , S ) == 1 ))  ) 
                             {
                             __context__.SourceCodeLine = 434;
-                            SMINOR  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                            SMINOR  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                             }
                         
                         __context__.SourceCodeLine = 435;
                         if ( Functions.TestForTrue  ( Functions.Find( "MAC" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 437;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SMAC != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SMAC != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 439;
-                                SMAC  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SMAC  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                                 __context__.SourceCodeLine = 440;
                                 MAC_ADDRESS  .UpdateValue ( SMAC  ) ; 
                                 }
@@ -651,10 +651,10 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "IP=" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 445;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SIP != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SIP != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 447;
-                                SIP  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SIP  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                                 __context__.SourceCodeLine = 448;
                                 IP_ADDRESS  .UpdateValue ( SIP  ) ; 
                                 }
@@ -665,10 +665,10 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "SUBNET" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 453;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SSUBNETMEM != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SSUBNETMEM != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 455;
-                                SSUBNETMEM  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SSUBNETMEM  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                                 __context__.SourceCodeLine = 456;
                                 IP_SUBNETMASK  .UpdateValue ( SSUBNETMEM  ) ; 
                                 }
@@ -679,10 +679,10 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "GATEWAY" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 461;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SGATEWAYMEM != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SGATEWAYMEM != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 463;
-                                SGATEWAYMEM  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SGATEWAYMEM  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                                 __context__.SourceCodeLine = 464;
                                 IP_GATEWAY  .UpdateValue ( SGATEWAYMEM  ) ; 
                                 }
@@ -693,7 +693,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "OPMODE=" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 469;
-                            OPMODEMEM = (int) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            OPMODEMEM = (int) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 470;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( OPMODEMEM != OPERATIONMODE_FB  .Value ))  ) 
                                 { 
@@ -707,7 +707,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.BoolToInt (Functions.Find( "USBHOST=" , S ) == 1) )  ) 
                             {
                             __context__.SourceCodeLine = 475;
-                            IUSBHOST = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            IUSBHOST = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 476;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt (IUSBHOST == 4))  ) 
                                 {
@@ -730,7 +730,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.BoolToInt (Functions.Find( "DISPLAYSRC=" , S ) == 1) )  ) 
                             {
                             __context__.SourceCodeLine = 486;
-                            IDISPLAYSRC = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            IDISPLAYSRC = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 487;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( DISPLAYSOURCE_FB  .Value != IDISPLAYSRC ))  ) 
                                 { 
@@ -746,7 +746,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.BoolToInt (Functions.Find( "SHARESRC=" , S ) == 1) )  ) 
                             {
                             __context__.SourceCodeLine = 495;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 496;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( SHARESOURCE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -760,7 +760,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.BoolToInt (Functions.Find( "LAPTOPSRC=" , S ) == 1) )  ) 
                             {
                             __context__.SourceCodeLine = 502;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 503;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LAPTOPSOURCE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -774,7 +774,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "USBHOSTSWMODE" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 509;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 510;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBSWITCHMODE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -788,7 +788,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "SHARESWMODE" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 515;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 516;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( SHARESWITCHMODE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -802,7 +802,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "DISPLAYSWMODE" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 521;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 522;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( DISPLAYSWITCHMODE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -816,7 +816,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "LAPTOPSWMODE" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 527;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 528;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LAPTOPSWITCHMODE_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -830,7 +830,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORDISPLAYSRC" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 534;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 535;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( DISPLAYPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -844,7 +844,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORLAPTOPSRC" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 540;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 541;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LAPTOPPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -858,7 +858,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORSHARESRC" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 547;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 548;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( SHAREPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -872,7 +872,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORUSBHOST" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 553;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 554;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -883,28 +883,28 @@ namespace UserModule_SOLRENIX
                             }
                         
                         __context__.SourceCodeLine = 557;
-                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "LAPTOP-USBC" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 1 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ) ) ) 
+                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "LAPTOP-USBC" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 1 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ) ) ) 
                             {
                             __context__.SourceCodeLine = 559;
-                            SVIDEOMEM [ 1 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                            SVIDEOMEM [ 1 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                             __context__.SourceCodeLine = 560;
                             USBC_VIDEO_FB  .UpdateValue ( SVIDEOMEM [ 1 ]  ) ; 
                             }
                         
                         __context__.SourceCodeLine = 562;
-                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "LAPTOP-HDMI" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 2 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ) ) ) 
+                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "LAPTOP-HDMI" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 2 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ) ) ) 
                             {
                             __context__.SourceCodeLine = 564;
-                            SVIDEOMEM [ 2 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                            SVIDEOMEM [ 2 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                             __context__.SourceCodeLine = 565;
                             LAPTOP_VIDEO_FB  .UpdateValue ( SVIDEOMEM [ 2 ]  ) ; 
                             }
                         
                         __context__.SourceCodeLine = 568;
-                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "ROOMPC" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 3 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ) ) ) 
+                        if ( Functions.TestForTrue  ( Functions.BoolToInt( Functions.TestForTrue ( Functions.Find( "ROOMPC" , S ) ) && Functions.TestForTrue ( Functions.BoolToInt ( SVIDEOMEM[ 3 ] != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ) ) ) 
                             {
                             __context__.SourceCodeLine = 570;
-                            SVIDEOMEM [ 3 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                            SVIDEOMEM [ 3 ]  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                             __context__.SourceCodeLine = 571;
                             ROOMPC_VIDEO_FB  .UpdateValue ( SVIDEOMEM [ 3 ]  ) ; 
                             }
@@ -913,21 +913,21 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "CECPASSTHROUGHEN" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 574;
-                            CECPASSTHOUGH_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            CECPASSTHOUGH_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             }
                         
                         __context__.SourceCodeLine = 575;
                         if ( Functions.TestForTrue  ( Functions.Find( "AUTOHDMICECPWR" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 576;
-                            AUTOHDMICECPOWER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            AUTOHDMICECPOWER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             }
                         
                         __context__.SourceCodeLine = 578;
                         if ( Functions.TestForTrue  ( Functions.Find( "USBDEVEN0" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 580;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 581;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBDEVICEPOWER_ROOMPC_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -941,7 +941,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "USBDEVEN1" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 586;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 587;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBDEVICEPOWER_LUSBC_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -955,7 +955,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "USBDEVEN2" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 592;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 593;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBDEVICEPOWER_LHDMI_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -969,7 +969,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "USBDEVEN3" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 598;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 599;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( USBDEVICEPOWER_NOHOST_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -983,7 +983,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORHOSTMEETING" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 604;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 605;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( HOSTMEETINGPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -997,7 +997,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "PRIORHOSTMEETING" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 610;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 611;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( HOSTMEETINGPRIORITY_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -1011,7 +1011,7 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "HDBTLINK" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 616;
-                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                            NEWVALUE = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                             __context__.SourceCodeLine = 617;
                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( LINK_FB  .Value != NEWVALUE ))  ) 
                                 { 
@@ -1025,10 +1025,10 @@ namespace UserModule_SOLRENIX
                         if ( Functions.TestForTrue  ( Functions.Find( "HDBTCABLEL" , S )  ) ) 
                             {
                             __context__.SourceCodeLine = 622;
-                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SLINKLENGTH != Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ))  ) 
+                            if ( Functions.TestForTrue  ( Functions.BoolToInt ( SLINKLENGTH != Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ))  ) 
                                 {
                                 __context__.SourceCodeLine = 624;
-                                SLINKLENGTH  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) )  ) ; 
+                                SLINKLENGTH  .UpdateValue ( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) )  ) ; 
                                 __context__.SourceCodeLine = 625;
                                 LINKLENGTH_FB  .UpdateValue ( SLINKLENGTH  ) ; 
                                 }
@@ -1045,12 +1045,12 @@ namespace UserModule_SOLRENIX
                             __context__.SourceCodeLine = 634;
                             START = (ushort) ( (Functions.Find( "=" , S ) + 1) ) ; 
                             __context__.SourceCodeLine = 635;
-                            END = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
+                            VALUELENGTH = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
                             __context__.SourceCodeLine = 637;
                             if ( Functions.TestForTrue  ( Functions.Find( "ENABLE" , S )  ) ) 
                                 {
                                 __context__.SourceCodeLine = 638;
-                                DISPLAYSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                                DISPLAYSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                                 }
                             
                             } 
@@ -1063,12 +1063,12 @@ namespace UserModule_SOLRENIX
                                 __context__.SourceCodeLine = 642;
                                 START = (ushort) ( (Functions.Find( "=" , S ) + 1) ) ; 
                                 __context__.SourceCodeLine = 643;
-                                END = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
+                                VALUELENGTH = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
                                 __context__.SourceCodeLine = 645;
                                 if ( Functions.TestForTrue  ( Functions.Find( "ENABLE" , S )  ) ) 
                                     {
                                     __context__.SourceCodeLine = 646;
-                                    SHARESCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                                    SHARESCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                                     }
                                 
                                 } 
@@ -1081,12 +1081,12 @@ namespace UserModule_SOLRENIX
                                     __context__.SourceCodeLine = 650;
                                     START = (ushort) ( (Functions.Find( "=" , S ) + 1) ) ; 
                                     __context__.SourceCodeLine = 651;
-                                    END = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
+                                    VALUELENGTH = (ushort) ( ((Functions.Length( S ) - START) - 1) ) ; 
                                     __context__.SourceCodeLine = 653;
                                     if ( Functions.TestForTrue  ( Functions.Find( "ENABLE" , S )  ) ) 
                                         {
                                         __context__.SourceCodeLine = 654;
-                                        LAPTOPSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( END ) ) ) ) ; 
+                                        LAPTOPSCALER_FB  .Value = (ushort) ( Functions.Atoi( Functions.Mid( S ,  (int) ( START ) ,  (int) ( VALUELENGTH ) ) ) ) ; 
                                         }
                                     
                                     } 
