@@ -200,8 +200,7 @@ namespace UserModule_SOLRENIX
         {
             
             __context__.SourceCodeLine = 218;
-            WaitFunction __d__ = new WaitFunction( WTIMEOUT_Callback );
-            CreateWait ( "WTIMEOUT" , FTIME , __d__ ) ; 
+            CreateWait ( "WTIMEOUT" , FTIME , WTIMEOUT_Callback ) ; 
             
         }
         
@@ -243,8 +242,7 @@ namespace UserModule_SOLRENIX
         {
             
             __context__.SourceCodeLine = 230;
-            WaitFunction __d__ = new WaitFunction( POLLDELAY_Callback );
-            CreateWait ( "POLLDELAY" , 200 , __d__ ) ; 
+            CreateWait ( "POLLDELAY" , 200 , POLLDELAY_Callback ) ; 
             
         }
         
@@ -290,7 +288,7 @@ namespace UserModule_SOLRENIX
                         }
                     
                     __context__.SourceCodeLine = 249;
-                    FTIMEOUT (  __context__ , (ushort)( (ushort)( 200 ) )) ; 
+                    FTIMEOUT (  __context__ , (ushort)( 200 )) ; 
                     __context__.SourceCodeLine = 250;
                     if ( Functions.TestForTrue  ( Functions.BoolToInt ( COMMMODE == "Serial") )  ) 
                         {
@@ -328,7 +326,7 @@ namespace UserModule_SOLRENIX
                             }
                         
                         __context__.SourceCodeLine = 270;
-                        FTIMEOUT (  __context__ , (ushort)( (ushort)( 200 ) )) ; 
+                        FTIMEOUT (  __context__ , (ushort)( 200 )) ; 
                         __context__.SourceCodeLine = 271;
                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( COMMMODE == "Serial") )  ) 
                             {
@@ -1181,8 +1179,7 @@ namespace UserModule_SOLRENIX
         {
             
             __context__.SourceCodeLine = 679;
-            WaitFunction __d__ = new WaitFunction( TELNETDELAY_Callback );
-            CreateWait ( "TELNETDELAY" , 200 , __d__ ) ; 
+            CreateWait ( "TELNETDELAY" , 200 , TELNETDELAY_Callback ) ; 
             
         }
         
